@@ -24,7 +24,7 @@ namespace Erp.Adapters
         }
 
         // Keeps the parameter row under a new task number.
-        public static int Keep(DataTable param, string agentID, long agentSchedNum)
+        public static void Keep(DataTable param, string agentID, long agentSchedNum)
         {
             int agentTaskNum = 1;
             while (File.Exists(TaskFile(agentID, agentTaskNum)))
@@ -34,7 +34,6 @@ namespace Erp.Adapters
             task.Rows[0]["AgentSchedNum"] = agentSchedNum;
             task.Rows[0]["AgentTaskNum"] = agentTaskNum;
             task.WriteXml(TaskFile(agentID, agentTaskNum), XmlWriteMode.WriteSchema);
-            return agentTaskNum;
         }
 
         // Runs the process: its log names the run and its parameters.
