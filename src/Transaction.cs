@@ -112,10 +112,8 @@ namespace Erp.UI.Proc.RefreshOrderRelQty
         #region Get New Parameters
         protected override bool adapterGetNewParameters()
         {
-            bool returnValue = true;
             clearFilters();
-            returnValue = adapter.GetNewParameters();
-            return returnValue;
+            return adapter.GetNewParameters();
         }
 
         #endregion
